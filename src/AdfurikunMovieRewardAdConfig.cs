@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class AdfurikunMovieRewardAdConfig {
+	public string iPhoneAppID;
+	public string androidAppID;
+}
