@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json;
+using UnityEngine;
+
+/// <summary>
+/// One player at a time, as a user runs it: a fresh save folder and fresh statics, the player's own
+/// title scene, typed commands, and what it printed.
+/// </summary>
+public sealed class Session
+{
+    static HttpListener server;
+    public readonly string SaveDir = Directory.CreateTempSubdirectory("save").FullName;
+    Player player;
+    StringWriter output;
+
+    /// <summary>online: the connection check goes to the server stand-in; else to a closed port.</summary>
+    public Session(bool online = false)
+    {
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", SaveDir);
+        int port = FreePort();
+        if (online)
+        {
+            server = server ?? ConnectionCheckServer.Start(port);
+            port = int.Parse(server.Prefixes.Single().Split(':')[2].TrimEnd('/'));
+        }
+        Environment.SetEnvironmentVariable("CONF_URL", "http://127.0.0.1:" + port + "/CNetwork.php");
+    }
+
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>A new launch: statics as at a process start, then the player's own start.</summary>
+    public string Launch()
+    {
+        typeof(SD).TypeInitializer.Invoke(null, null);
+        output = new StringWriter();
+        player = new Player(output);
+        player.Launch();
+        return Take();
+    }
+
+    public string Do(params string[] commands)
+    {
+        foreach (string c in commands) player.Execute(c);
+        return Take();
+    }
+
+    string Take()
+    {
+        string s = output.ToString();
+        output.GetStringBuilder().Clear();
+        return s;
+    }
+
+    /// <summary>Launch, start the game and close the first-launch guide.</summary>
+    public string Start()
+    {
+        Launch();
+        return Do("tap StartButton", "wait 5", "tap GAMESTART/CloseBTN");
+    }
+
+    /// <summary>The last value printed for a Text whose path ends with the name.</summary>
+    public static string Shown(string printed, string name)
+    {
+        string line = printed.Split('\n').Select(l => l.TrimEnd('\r')).LastOrDefault(l => l.StartsWith(name + ": ") || l.Contains("/" + name + ": "));
+        return line?.Substring(line.IndexOf(": ") + 2);
+    }
+
+    public GameObject Object(string name) { return Engine.Lookup(name, false); }
+
+    public Dictionary<string, string> Saved()
+    {
+        return JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(Path.Combine(SaveDir, "playerprefs.json")));
+    }
+
+    /// <summary>Writes keys into the save before a launch, as an earlier play would have left them.</summary>
+    public void Save(params (string key, string value)[] entries)
+    {
+        string path = Path.Combine(SaveDir, "playerprefs.json");
+        Dictionary<string, string> prefs = File.Exists(path) ? Saved() : new Dictionary<string, string>();
+        foreach (var (key, value) in entries) prefs[key] = value;
+        File.WriteAllText(path, JsonSerializer.Serialize(prefs));
+    }
+}
