@@ -543,11 +543,11 @@ public static class SD
 
         //雨のかけら手持ち情報を取得
         buff = PlayerPrefs.GetString("rpoint");
-        // Each scalar key defaults to "0" when missing. Any non-numeric stored text still throws
-        // from int.Parse.
+        // Each scalar key defaults to "0" when missing, but rpoint to the 50 a new game starts
+        // with. Any non-numeric stored text still throws from int.Parse.
         if (buff == "")
         {
-            buff = "0";
+            buff = "50";
         }
         rpoint = int.Parse(buff);
         // The label is looked up by name each time, so an active object named "rpoint" must exist
