@@ -44,12 +44,9 @@ public class CharInstantiateScript : MonoBehaviour {
 		pc = lpcIns[pointno];
 		posx = GameObject.Find("Field" + (areano + 1) + "/Point/P" + (pointno+1)).transform.position.x;
 		posy = GameObject.Find("Field" + (areano + 1) + "/Point/P" + (pointno+1)).transform.position.y;
-		// A spot already holding a character (POP_FLG 2) is restored at start; sflg skips the area
-		// check and the shine effect.
-		if(lpcIns[pointno].POP_FLG == 2){POP_CHAR(lpcIns[pointno].CHAR_NO,lpcIns[pointno].CHAR_ELEM,Random.Range(1,999999),0,true);}
-		// The offsets depend on the current area, not areano; only areas 0 and 1 with points 0 to
-		// 4 set them, the rest stay 0.
-		switch(SD.AreaNO_GL){
+		// The offsets depend on the spot's own area; only areas 0 and 1 with points 0 to 4 set
+		// them, the rest stay 0.
+		switch(areano){
 		case 0:
 			switch(pointno){
 			case 0:
@@ -99,6 +96,9 @@ public class CharInstantiateScript : MonoBehaviour {
 			}
 		break;
 		}
+		// A spot already holding a character (POP_FLG 2) is restored at start, after the offsets are
+		// set; sflg skips the area check and the shine effect.
+		if(lpcIns[pointno].POP_FLG == 2){POP_CHAR(lpcIns[pointno].CHAR_NO,lpcIns[pointno].CHAR_ELEM,Random.Range(1,999999),0,true);}
 	}
 	
 	// Update is called once per frame

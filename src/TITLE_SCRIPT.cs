@@ -504,10 +504,11 @@ public class TITLE_SCRIPT : MonoBehaviour {
         string TIN = SD.FOBJ.GetComponent<TimeManageScript>().GetTimeNOW();
         SD.TLBUFF = long.Parse(T);
         SD.TBUFF = long.Parse(TIN);
-        // This is the number of seconds since the last recorded time. If it is zero or negative,
-        // for example when the clock was set back, the idle block below is skipped. long.Parse
-        // throws if either string is not a plain integer.
-        SD.TLBUFF_CALC = SD.TBUFF - SD.TLBUFF;
+        // This is the number of whole seconds since the last recorded time, read from the two
+        // yyyyMMddHHmmss strings. If it is zero or negative, for example when the clock was set
+        // back, the idle block below is skipped. long.Parse throws if either string is not a plain
+        // integer.
+        SD.TLBUFF_CALC = (long)(System.DateTime.ParseExact(TIN, "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture) - System.DateTime.ParseExact(T, "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
 
 //PopTime の値を TLBUFF_CALCの分減らす
         if(SD.TLBUFF_CALC > 0){
