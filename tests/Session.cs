@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.Json;
 using UnityEngine;
 
@@ -14,6 +15,10 @@ using UnityEngine;
 public sealed class Session
 {
     static HttpListener server;
+
+    // SD's statics as a process starts, taken before any launch (its initial values are plain values).
+    static readonly Dictionary<FieldInfo, object> FreshStatics =
+        typeof(SD).GetFields(BindingFlags.Static | BindingFlags.Public).ToDictionary(f => f, f => f.GetValue(null));
     public readonly string SaveDir = Directory.CreateTempSubdirectory("save").FullName;
     Player player;
     StringWriter output;
@@ -21,6 +26,7 @@ public sealed class Session
     /// <summary>online: the connection check goes to the server stand-in; else to a closed port.</summary>
     public Session(bool online = false)
     {
+        Engine.Reset();
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", SaveDir);
         int port = FreePort();
         if (online)
@@ -43,7 +49,7 @@ public sealed class Session
     /// <summary>A new launch: statics as at a process start, then the player's own start.</summary>
     public string Launch()
     {
-        typeof(SD).TypeInitializer.Invoke(null, null);
+        foreach (var fresh in FreshStatics) fresh.Key.SetValue(null, fresh.Value);
         output = new StringWriter();
         player = new Player(output);
         player.Launch();
@@ -78,6 +84,29 @@ public sealed class Session
     }
 
     public GameObject Object(string name) { return Engine.Lookup(name, false); }
+
+    public string Label(string name) { return Object(name).GetComponent<UnityEngine.UI.Text>().text; }
+
+    /// <summary>Chooses bait 1..4, places it on a circle of the shown area and closes placement.</summary>
+    public string Place(int bait, int circle, int area = 1)
+    {
+        return Do("tap ESABTN" + bait, "tap MENUPANEL/PAREA_" + area + "/PLACEMENT/CIRCLE" + circle, "tap CircleCloseBTN");
+    }
+
+    /// <summary>The first creature out in a field, or null.</summary>
+    public GameObject Creature(int area)
+    {
+        foreach (Transform t in Object("Field" + area + "/char" + (area - 1)).transform) return t.gameObject;
+        return null;
+    }
+
+    /// <summary>Touches the creature, taps its popup and lets the fragments count in; what was printed.</summary>
+    public string Catch(GameObject creature)
+    {
+        string touched = Do("touch " + Engine.PathOf(creature));
+        string popup = touched.Split('\n').First(l => l.Contains("/LeafImg/charnametext: ")).Split('/')[2];
+        return touched + Do("tap " + popup, "wait 6");
+    }
 
     public Dictionary<string, string> Saved()
     {

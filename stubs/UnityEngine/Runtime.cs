@@ -23,6 +23,7 @@ namespace UnityEngine
         public static void SetMouse(bool pressed, Vector3 position)
         {
             held = pressed;
+            if (!pressed) heldBefore = false;
             mousePosition = position;
         }
 
