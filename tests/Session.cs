@@ -100,6 +100,14 @@ public sealed class Session
         return null;
     }
 
+    /// <summary>What catching the creature pays: its value x its kind (1, 2, 5) x the doubler x the area bonus.</summary>
+    public static int Pay(GameObject creature, int doubler, int areaLevel)
+    {
+        int charno = creature.GetComponent<CharTapScript>().charno, elem = creature.name[0] - '0';
+        float value = new[] { SD.CharList_GL, SD.CharListR_GL, SD.CharListL_GL }[elem][charno].CharRainValue * new[] { 1, 2, 5 }[elem];
+        return Mathf.FloorToInt(value * doubler * (1 + areaLevel * 0.05f));
+    }
+
     /// <summary>Touches the creature, taps its popup and lets the fragments count in; what was printed.</summary>
     public string Catch(GameObject creature)
     {
