@@ -30,7 +30,7 @@ namespace UnityEngine
 
         /// <summary>What builds each scene, by name, for SceneManager.LoadScene.</summary>
         public static Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-        public static long Frame { get; private set; }
+        internal static long Frame { get; private set; }
         public static bool QuitRequested { get; internal set; }
 
         /// <summary>Back to an empty engine, as at the start of a process.</summary>
@@ -348,9 +348,7 @@ namespace UnityEngine
 
     public class Coroutine { }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }

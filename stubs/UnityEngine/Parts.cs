@@ -50,7 +50,6 @@ namespace UnityEngine
     public class SpriteRenderer : Component
     {
         public Color color { get; set; } = new Color(1, 1, 1, 1);
-        public Sprite sprite { get; set; }
     }
 
     public class Animator : Behaviour

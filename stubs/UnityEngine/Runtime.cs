@@ -71,7 +71,7 @@ namespace UnityEngine
         public static Object Load(string path) { return Engine.LoadPrefab(path); }
     }
 
-    public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
+    public enum ScreenOrientation { Portrait, Landscape }
 
     public static class SleepTimeout
     {
