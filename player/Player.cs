@@ -66,8 +66,8 @@ public class Player
                 string[] typed = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
                 if (field != null) field.GetComponent<Text>().text = typed.Length == 3 ? typed[2] : "";
                 break;
-            case "wait" when words.Length == 2 && Seconds(rest, out int frames):
-                Run(frames);
+            case "wait" when words.Length == 2:
+                if (Seconds(rest, out int frames)) Run(frames);
                 break;
             case "show" when words.Length == 2:
                 Show(rest);
