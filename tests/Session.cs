@@ -14,7 +14,8 @@ using UnityEngine;
 /// </summary>
 public sealed class Session
 {
-    static HttpListener server;
+    // The server stand-in, started once, on a free port, by the first online session.
+    static int serverPort;
 
     // SD's statics as a process starts, taken before any launch (its initial values are plain values).
     static readonly Dictionary<FieldInfo, object> FreshStatics =
@@ -31,8 +32,8 @@ public sealed class Session
         int port = FreePort();
         if (online)
         {
-            server = server ?? ConnectionCheckServer.Start(port);
-            port = int.Parse(server.Prefixes.Single().Split(':')[2].TrimEnd('/'));
+            if (serverPort == 0) ConnectionCheckServer.Start(serverPort = port);
+            port = serverPort;
         }
         Environment.SetEnvironmentVariable("CONF_URL", "http://127.0.0.1:" + port + "/CNetwork.php");
     }
