@@ -244,10 +244,10 @@ public static class SD
             buff = buff + CBUFF[j].CHAR_NO.ToString() + ","
                     + CBUFF[j].CHAR_ELEM.ToString() + ","
                     + CBUFF[j].POP_FLG.ToString() + ","
-                    + CBUFF[j].POP_TIME.ToString() + ","
+                    + CBUFF[j].POP_TIME.ToString(System.Globalization.CultureInfo.InvariantCulture) + ","
                     + CBUFF[j].ESA_ELEM.ToString()+","
-                    + CBUFF[j].POSX.ToString()+ ","
-                    + CBUFF[j].POSY.ToString() + ";";
+                    + CBUFF[j].POSX.ToString(System.Globalization.CultureInfo.InvariantCulture)+ ","
+                    + CBUFF[j].POSY.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";";
                     
 
         }
@@ -261,10 +261,10 @@ public static class SD
             buff = buff + CBUFF[j].CHAR_NO.ToString() + "," 
                     + CBUFF[j].CHAR_ELEM.ToString() + "," 
                     + CBUFF[j].POP_FLG.ToString() + "," 
-                    + CBUFF[j].POP_TIME.ToString()+","
+                    + CBUFF[j].POP_TIME.ToString(System.Globalization.CultureInfo.InvariantCulture)+","
                     + CBUFF[j].ESA_ELEM.ToString() + ","
-                    + CBUFF[j].POSX.ToString() + ","
-                    + CBUFF[j].POSY.ToString() + ";";
+                    + CBUFF[j].POSX.ToString(System.Globalization.CultureInfo.InvariantCulture) + ","
+                    + CBUFF[j].POSY.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";";
         }
         buff = buff.Substring(0, (buff.Length - 1));
         PlayerPrefs.SetString("AREA_P_2", buff);
@@ -299,12 +299,12 @@ public static class SD
                     PointList1_GL[j].CHAR_NO = int.Parse(TUMIKI[0]);
                     PointList1_GL[j].CHAR_ELEM = int.Parse(TUMIKI[1]);
                     PointList1_GL[j].POP_FLG = int.Parse(TUMIKI[2]);
-                    // Times and positions are parsed with the current culture, matching how
-                    // ToString wrote them.
-                    PointList1_GL[j].POP_TIME = float.Parse(TUMIKI[3]);
+                    // Times and positions are parsed with the invariant culture, as the save
+                    // wrote them, so a decimal comma never splits a field.
+                    PointList1_GL[j].POP_TIME = float.Parse(TUMIKI[3], System.Globalization.CultureInfo.InvariantCulture);
                     PointList1_GL[j].ESA_ELEM = int.Parse(TUMIKI[4]);
-                    PointList1_GL[j].POSX = float.Parse(TUMIKI[5]);
-                    PointList1_GL[j].POSY = float.Parse(TUMIKI[6]);
+                    PointList1_GL[j].POSX = float.Parse(TUMIKI[5], System.Globalization.CultureInfo.InvariantCulture);
+                    PointList1_GL[j].POSY = float.Parse(TUMIKI[6], System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -323,10 +323,10 @@ public static class SD
                     PointList2_GL[j].CHAR_NO = int.Parse(TUMIKI[0]);
                     PointList2_GL[j].CHAR_ELEM = int.Parse(TUMIKI[1]);
                     PointList2_GL[j].POP_FLG = int.Parse(TUMIKI[2]);
-                    PointList2_GL[j].POP_TIME = float.Parse(TUMIKI[3]);
+                    PointList2_GL[j].POP_TIME = float.Parse(TUMIKI[3], System.Globalization.CultureInfo.InvariantCulture);
                     PointList2_GL[j].ESA_ELEM = int.Parse(TUMIKI[4]);
-                    PointList2_GL[j].POSX = float.Parse(TUMIKI[5]);
-                    PointList2_GL[j].POSY = float.Parse(TUMIKI[6]);
+                    PointList2_GL[j].POSX = float.Parse(TUMIKI[5], System.Globalization.CultureInfo.InvariantCulture);
+                    PointList2_GL[j].POSY = float.Parse(TUMIKI[6], System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
         }
