@@ -29,6 +29,7 @@ public class MenuOpenCloseBtnScript : MonoBehaviour {
 	//ショップ開くコルーチン
 	public IEnumerator SCOpenIE(){
 		gameObject.transform.localScale = new Vector2 (0.0f, 0.0f);
+		GameObject.Find ("ESAGROUP").transform.localScale = new Vector2 (1.0f, 1.0f);
 		CanvasGroup cg = GameObject.Find ("ESAGROUP").GetComponent<CanvasGroup> ();
 		// Twenty steps of 0.05 take alpha from 0 to 1 over about 0.3 seconds; alpha is clamped, so
 		// repeated taps cannot overshoot.
@@ -37,7 +38,6 @@ public class MenuOpenCloseBtnScript : MonoBehaviour {
 			yield return new WaitForSeconds (0.015f);
 		}
 		GameObject.Find ("SCCloseBTN").transform.localScale = new Vector2 (1.0f, 1.0f);
-		GameObject.Find ("ESAGROUP").transform.localScale = new Vector2 (1.0f, 1.0f);
 	}
 	//ショップ閉じるコルーチン
 	public IEnumerator SCCloseIE(){

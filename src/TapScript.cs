@@ -95,11 +95,11 @@ public class TapScript : MonoBehaviour
                 }
                 break;
             case 3:
-                for (int i4 = 0; i4 < SD.PointList3_GL.Count; i4++)
+                for (int i4 = 0; i4 < SD.PointList4_GL.Count; i4++)
                 {
-                    if (SD.PointList3_GL[i4].POP_FLG == 1)
+                    if (SD.PointList4_GL[i4].POP_FLG == 1)
                     {
-                        SD.PointList3_GL[i4].POP_TIME--;
+                        SD.PointList4_GL[i4].POP_TIME--;
                     }
                 }
                 break;
