@@ -7,7 +7,7 @@ public class AreaMoveScript : MonoBehaviour {
 	public void Test_R(){
 		// Moving right is allowed only when the next area's level is above zero.
 		if(SD.StartFlg && !SD.CIRCLE_WINDOW_FLG_GL && SD.AreaNO_GL + 1 < SD.MAX_AREA_C_GL && !SD.PopActFlg){
-			if ((int)SD.AREA_LV_LIST_GL [SD.AreaNO_GL + 1] > 0) {
+			if (SD.AREA_LV_LIST_GL [SD.AreaNO_GL + 1] > 0) {
 				// Every field is hidden first so that only the new area stays visible.
 				for (int i = 0; i < SD.FIELD_LIST_GL.Count; i++) {
 					SD.FIELD_LIST_GL [i].transform.localScale = new Vector2 (0, 0);

@@ -9,7 +9,7 @@ public class BuyScript : MonoBehaviour {
 		// Items 0 to 2 cost rain points and are bought at once; items 3 and up cost crystals and
 		// wait for the server check.
 		if (EsaNO < 3) {
-			if ((int)SD.rpoint >= EsaValue) {
+			if (SD.rpoint >= EsaValue) {
 				SD.rpoint -= EsaValue;
 				SD.EsaList_GL [EsaNO]++;
 				SD.BuyAudio.Play ();
@@ -34,7 +34,7 @@ public class BuyScript : MonoBehaviour {
 		// The check passes when the response contains a "0" anywhere; otherwise nothing is bought.
 		if (sbuff.IndexOf ("0") > -1) {
 			if (EsaNO < 3) {
-				if ((int)SD.rpoint >= EsaValue) {
+				if (SD.rpoint >= EsaValue) {
 					SD.rpoint -= EsaValue;
 
 					SD.EsaList_GL [EsaNO]++;

@@ -17,7 +17,6 @@ public class CharInstantiateScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		lpcIns = new List<POINT_CLASS>();
-		pc = new POINT_CLASS();
 		mylist = new List<int>();
 		// areano must be 0 to 3; any other value leaves lpcIns empty and the lookup at pointno
 		// throws.

@@ -32,7 +32,7 @@ public class CristalTradeScript : MonoBehaviour
 				tradep = 0;
 				// The loop bound caps one trade at 1000 items, which is 10000 shards.
 				for (int i = 0; i < 1000; i++) {
-					if ((int)SD.rPpoint >= 10) {
+					if (SD.rPpoint >= 10) {
 						SD.rPpoint = SD.rPpoint-10;
 						tradep++;
 					} else {

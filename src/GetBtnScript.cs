@@ -46,10 +46,10 @@ public class GetBtnScript : MonoBehaviour {
 				}
 
 				//倍率補正		
-				fbuff = (float)rainvalue * bairitsu* (1 + (int)SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
+				fbuff = (float)rainvalue * bairitsu* (1 + SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
 
 				//計算
-				ibuff = (int)Mathf.FloorToInt(fbuff);
+				ibuff = Mathf.FloorToInt(fbuff);
 
 				//値加算
 				SD.rpointbuff = SD.rpointbuff + ibuff;
@@ -75,10 +75,10 @@ public class GetBtnScript : MonoBehaviour {
 			}
 
 			//倍率補正		
-			fbuff = (float)rainvalue * bairitsu* (1 + (int)SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
+			fbuff = (float)rainvalue * bairitsu* (1 + SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
 
 			//計算
-			ibuff = (int)Mathf.FloorToInt(fbuff);
+			ibuff = Mathf.FloorToInt(fbuff);
 
 			//値加算
 			SD.rpointbuff = SD.rpointbuff + ibuff;
@@ -103,10 +103,10 @@ public class GetBtnScript : MonoBehaviour {
 				}
 
 				//倍率補正		
-				fbuff = (float)rainvalue * bairitsu* (1 + (int)SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
+				fbuff = (float)rainvalue * bairitsu* (1 + SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
 
 				//計算
-				ibuff = (int)Mathf.FloorToInt(fbuff);
+				ibuff = Mathf.FloorToInt(fbuff);
 
 				//値加算
 				SD.rpointbuff = SD.rpointbuff + ibuff;

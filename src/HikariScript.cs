@@ -43,10 +43,10 @@ public class HikariScript : MonoBehaviour {
 					ib = Random.Range(3,SD.HikariGetC_GL+1);
 
 					//倍率補正		
-					fb = ib * (1 + (int)SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
+					fb = ib * (1 + SD.AREA_LV_LIST_GL[SD.AreaNO_GL]*0.05f);
 
 					//計算
-					ib = (int)Mathf.FloorToInt(fb);
+					ib = Mathf.FloorToInt(fb);
 
 					//光数カウント
                     SD.rpointbuff += ib;

@@ -149,10 +149,8 @@ public class MenuBtnClickScript : MonoBehaviour
 		}
 
 		//カウンターの更新
-		int tempzcount = SD.ZukanCounterGet ();
-
-		// Counter text reads as owned over maximum, for example 12/40.
-		SD.Z_ZUKANCOUNTER = tempzcount;
+		// Counter text reads as owned over maximum, for example 12/39.
+		SD.Z_ZUKANCOUNTER = SD.ZukanCounterGet ();
 		//カウンター表示
 		GameObject.Find ("Zcharcounter").GetComponent<Text> ().text = SD.Z_ZUKANCOUNTER.ToString () + "/" + SD.Z_ZUKANMAX_COUNTER.ToString ();
 	}

@@ -235,10 +235,7 @@ public static class SD
     public static void AREA_PLACEMENT_SAVE()
     {
         string buff = "";
-        List<POINT_CLASS> CBUFF = new List<POINT_CLASS>();
-        // CBUFF refers to the same list as PointList1_GL; the new list made on the line above is
-        // discarded.
-        CBUFF = PointList1_GL;
+        List<POINT_CLASS> CBUFF = PointList1_GL;
         for (int j = 0; j < PointList1_GL.Count; j++)
         {
             buff = buff + CBUFF[j].CHAR_NO.ToString() + ","
@@ -420,7 +417,7 @@ public static class SD
         // The spawn time drops by one second per level, with a minimum of 2. A base of 30 at level
         // 5 shows 25 seconds. This matches ESA_TIMEGET for bait 0 to 2 only; ESA_TIMEGET ignores
         // the level for bait 3.
-        buff = Mathf.FloorToInt(ESA_TIME_ARRAY[no] - ((int)ESA_LV_LIST_GL[no] * 1.0f));
+        buff = Mathf.FloorToInt(ESA_TIME_ARRAY[no] - (ESA_LV_LIST_GL[no] * 1.0f));
         if (buff < 2)
         {
             buff = 2;
@@ -444,7 +441,7 @@ public static class SD
         // Level 0 means the area is still locked, so the button reads "解放" instead of "LVUP". The
         // label is found by name under the value text's parent, so that child must be named
         // "kautxt".
-        if ((int)SD.AREA_LV_LIST_GL[no] == 0)
+        if (SD.AREA_LV_LIST_GL[no] == 0)
         {
             AREALV_VALUE_TEXT_GL[no].transform.parent.gameObject.transform.FindChild("kautxt").GetComponent<Text>().text = "解放";
         }
@@ -688,13 +685,13 @@ public static class SD
         switch (esaelem)
         {
             case 0:
-                timebuff = SD.ESA_TIME_ARRAY[0] - ((int)SD.ESA_LV_LIST_GL[esaelem] * 1.0f);
+                timebuff = SD.ESA_TIME_ARRAY[0] - (SD.ESA_LV_LIST_GL[esaelem] * 1.0f);
                 break;
             case 1:
-                timebuff = SD.ESA_TIME_ARRAY[1] - ((int)SD.ESA_LV_LIST_GL[esaelem] * 1.0f);
+                timebuff = SD.ESA_TIME_ARRAY[1] - (SD.ESA_LV_LIST_GL[esaelem] * 1.0f);
                 break;
             case 2:
-                timebuff = SD.ESA_TIME_ARRAY[2] - ((int)SD.ESA_LV_LIST_GL[esaelem] * 1.0f);
+                timebuff = SD.ESA_TIME_ARRAY[2] - (SD.ESA_LV_LIST_GL[esaelem] * 1.0f);
                 break;
             case 3:
                 timebuff = SD.ESA_TIME_ARRAY[3];
@@ -945,21 +942,15 @@ public static class SD
     /// </summary>
     public static UnityEngine.Color ColorGet(string s16_c)
     {
-        string colorCode = s16_c;
         Color color;
-        if (ColorUtility.TryParseHtmlString(colorCode, out color))
-        {
-        }
+        ColorUtility.TryParseHtmlString(s16_c, out color);
         return color;
     }
     public static void CRTEXT_SET()
     {
         CR_FRAG_TXT_GL.text = SD.rPpoint.ToString();
-        int ccbuf = 0;
-        
         // Shows the item store's count for G_ID beside the fragment count.
-        ccbuf = AppC.ItemStore.GetItemCount(SD.G_ID);
-        CR_TXT_GL.text = ccbuf.ToString();
+        CR_TXT_GL.text = AppC.ItemStore.GetItemCount(SD.G_ID).ToString();
     }
     public static int CF = 0;
 }

@@ -24,7 +24,6 @@ public class StartButtonScript : MonoBehaviour {
 
 		// 100 steps of 0.01 take alpha from 1 to about 0, each step waiting at least one frame.
 		float    alpha=1.0f;
-		float    colorf=0.0f;
 		
 
 			for( int i=0;i<100;i++)
@@ -52,9 +51,6 @@ public class StartButtonScript : MonoBehaviour {
 				alpha   += 0.03f;
 				if(alpha>0.9f){alpha = 0.9f;}
 				MenuBtnGo.GetComponent<CanvasGroup>().alpha = alpha;
-
-				colorf   += 0.005f;
-				if(colorf>=1.0f){colorf = 1.0f;}
 				yield return new WaitForSeconds(0.0085f);
 			}
 		

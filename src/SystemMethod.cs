@@ -6,7 +6,6 @@ public class SystemMethod : MonoBehaviour {
 	/// Local hour from the device clock, 0 to 23.
 	/// </summary>
 	public int HourGet(){
-		int TIMEGetHour = DateTime.Now.Hour ;
-		return TIMEGetHour;
+		return DateTime.Now.Hour;
 	}
 }

@@ -29,15 +29,13 @@ public class TimeManageScript : MonoBehaviour {
         // If "tkey" was never written, this gives the current unbiased time. The output is 14
         // digits, year first.
         DateTime outtime = ReadTimestamp("tkey", settime);
-        string Items = outtime.ToString("yyyyMMddHHmmss");
-        return Items;
+        return outtime.ToString("yyyyMMddHHmmss");
     }
 
     public string GetTimeNOW()
     {
         DateTime settime = UnbiasedTime.Instance.Now();//10based unix時間軸取得
-        string Items = settime.ToString("yyyyMMddHHmmss");
-        return Items;
+        return settime.ToString("yyyyMMddHHmmss");
     }
 
     public void SetTime()

@@ -2,8 +2,6 @@ using UnityEngine;
 
 using System.Collections;
 using System.Collections.Generic;
-#if UNITY_IOS
-#endif
 
 public class TwitterPut : MonoBehaviour
 {
@@ -17,7 +15,6 @@ public class TwitterPut : MonoBehaviour
 
     private IEnumerator Shares()
     {
-        string URLs = string.Empty;
         string Items = string.Empty;
         string pname = string.Empty;
         string lbuff = string.Empty;

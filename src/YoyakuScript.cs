@@ -17,8 +17,7 @@ public class YoyakuScript : MonoBehaviour
                 SD.Guard_GL.SetActive(false);
                 // A zero scale hides the window at once. EndIE deactivates it 1 s later.
                 SD.CodeWindow.transform.localScale = Vector2.zero;//コード画面の大きさのリセット
-                // default(Vector2) is zero, so the icon shrinks to nothing.
-                GameObject.Find("CodeIcon").transform.localScale = default(Vector2);
+                GameObject.Find("CodeIcon").transform.localScale = Vector2.zero;
                 SD.EsaList_GL[3] += 50;
                 SD.rPpoint += 2000;
                 SD.ESA_LIST_UPDATE();
