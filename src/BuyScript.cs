@@ -77,7 +77,7 @@ public class BuyScript : MonoBehaviour {
 							SD.CR_TXT_GL.text = AppC.ItemStore.GetItemCount (SD.G_ID).ToString ();
 							SD.BuyAudio.Play ();
 							iTween.PunchScale (gameObject, iTween.Hash ("x", 0.33f, "y", 0.33f, "delay", 0.0f, "time", 0.35f));
-							if (SD.EsaList_GL [4] >= 1) {
+							if (SD.EsaList_GL [(int)Consts.ITEM_TYPE.EsaProUltra] >= 1) {
 								GameObject.Find ("ESA_ITEM5/BuyBTN/kautxt").GetComponent<Text> ().text = "最大";
 							}
 							SetLabel ();

@@ -67,7 +67,7 @@ public class MenuBtnClickScript : MonoBehaviour
 		SD.EsaCountTextList_GL [5].text = SD.EsaList_GL [5].ToString ();
 		// Items 5 and 6 can only be held once, so any count of 1 or more marks them as at the
 		// limit.
-		if (SD.EsaList_GL [4] >= 1) {
+		if (SD.EsaList_GL [(int)Consts.ITEM_TYPE.EsaProUltra] >= 1) {
 			GameObject.Find ("ESA_ITEM5/BuyBTN/kautxt").GetComponent<Text> ().text = "最大";
 		}
 		if (SD.EsaList_GL [5] >= 1) {
@@ -102,7 +102,7 @@ public class MenuBtnClickScript : MonoBehaviour
 	public void HighLightChange(){
 		//選ばれたメニューのハイライトは大きく
 		for(int i = 0; i < SD.MenuBTNCount_GL; i++){
-			// Assumes BTNNO is below MenuBTNCount_GL and below 5, otherwise no highlight is shown.
+			// Assumes BTNNO is below MenuBTNCount_GL, otherwise no highlight is shown.
 			if (i == BTNNO) {
 				SD.HighLGO_GL [i].transform.localScale = new Vector2 (1.05f, 1.1f);
 			} else {
@@ -110,7 +110,7 @@ public class MenuBtnClickScript : MonoBehaviour
 			}
 		}
 		// Exactly one of the five menu panels stays active; the others are switched off.
-		for(int i = 0; i < 5; i++){
+		for(int i = 0; i < SD.MenuBTNCount_GL; i++){
 			if (i == BTNNO) {
 				SD.RMArrayGo_GL [i].SetActive (true);
 

@@ -50,14 +50,14 @@ public class TITLE_SCRIPT : MonoBehaviour {
         SD.CanvasGO_GL = GameObject.Find("Canvas");
 
 //メニュー関連
-        SD.HighLGO_GL = new GameObject[5];
+        SD.HighLGO_GL = new GameObject[SD.MenuBTNCount_GL];
         SD.HighLGO_GL[0] = GameObject.Find("ALLPANEL/PICWND/BTN01IMG/waku");
         SD.HighLGO_GL[1] = GameObject.Find("ALLPANEL/PICWND/BTN02IMG/waku");
         SD.HighLGO_GL[2] = GameObject.Find("ALLPANEL/PICWND/BTN03IMG/waku");
         SD.HighLGO_GL[3] = GameObject.Find("ALLPANEL/PICWND/BTN04IMG/waku");
         SD.HighLGO_GL[4] = GameObject.Find("ALLPANEL/PICWND/BTN05IMG/waku");
-        // HighLGO_GL has 5 slots and RMArrayGo_GL gets 5 entries, so MenuBTNCount_GL must be
-        // exactly 5 for both to work.
+        // Five highlights and five menu panels are filled in, so MenuBTNCount_GL must be exactly 5
+        // for both to work.
         for(int i = 0; i < SD.MenuBTNCount_GL; i++){
             SD.HighLGO_GL[i].transform.localScale = new Vector2(0, 0);
         }
@@ -303,7 +303,7 @@ public class TITLE_SCRIPT : MonoBehaviour {
         SD.ESALV_TABLE_GL.Add(15); /*指定レベルで獲得量15*/
 
 //エリアの基本獲得量テーブル
-        SD.AREA_R_BASE = new int[4];
+        SD.AREA_R_BASE = new int[SD.AreaCount_GL];
         SD.AREA_R_BASE[0] = 100;
         SD.AREA_R_BASE[1] = 500;
         SD.AREA_R_BASE[2] = 1000;
@@ -602,9 +602,9 @@ public class TITLE_SCRIPT : MonoBehaviour {
         }
 
         //スプライト配列
-        SpriteRenderer[] ary = new SpriteRenderer[4];
-        // ary holds 4 entries, so MAX_AREA_C_GL must not be more than 4. Each FieldNsprite object
-        // must exist and be active.
+        SpriteRenderer[] ary = new SpriteRenderer[SD.AreaCount_GL];
+        // ary holds AreaCount_GL entries, so MAX_AREA_C_GL must not be more than that. Each
+        // FieldNsprite object must exist and be active.
         for(int i = 0; i < SD.MAX_AREA_C_GL; i++){
             ary[i] = GameObject.Find("Field" + (i+1) + "sprite").GetComponent<SpriteRenderer>();
         }
