@@ -32,7 +32,7 @@ public class GetBtnScript : MonoBehaviour {
             // flg makes the reward pay only once per object.
             flg = true;
             SD.GetAudio.Play();
-            // charelem 2 is the red frog, although the enum names only 0 and 1.
+            // charelem picks the normal, rare or extra-rare list; the enum names only 0 and 1.
             switch (charelem)
             {
 
@@ -67,7 +67,7 @@ public class GetBtnScript : MonoBehaviour {
 
 		case (int)Celem.kaeru: //カエル
 
-			// Frogs pay twice their listed value, and red frogs five times.
+			// Rare characters pay twice their listed value, and extra-rare ones five times.
 			rainvalue = SD.CharListR_GL [charno].CharRainValue*2;
 
 			if (SD.EsaList_GL [(int)Consts.ITEM_TYPE.EsaProUltra] == 1) {

@@ -15,7 +15,7 @@ public static class SD
     public static Transform[] BatsuBTN_TR;
     public static int MAX_AREA_C_GL = 2;
     public static float RandomPopTime = 35;
-    public static List<float> FIELD_MARGIN_LSIT;
+    public static List<float> FIELD_MARGIN_LIST;
     public static bool PopActFlg = false;
     public static GameObject Guard_GL, GameStart_GL, PopWindow_GL, RewardWindow_GL, MovieIcon_GL, MovieIcon_GL2, MovieWindow_GL,ExitWindow,PICGuard;
     public static int ERRORFLG = 0;
@@ -462,78 +462,78 @@ public static class SD
         string buff = "";
         //Esaデータ取得
         buff = PlayerPrefs.GetString("EsaList_GL");
-        string[] REKIRik = buff.Split(',');
+        string[] VALUES = buff.Split(',');
 
         // A missing key, or one holding a single value, splits into at most one element and is
         // skipped, so the defaults stay in place.
-        if (REKIRik.Length > 1)
+        if (VALUES.Length > 1)
         {
             for (int j = 0; j < SD.EsaListCount; j++)
             {
                 // A saved list shorter than the current count fills only its own length. Saved
                 // entries beyond the count are ignored.
-                if (REKIRik.Length > j)
+                if (VALUES.Length > j)
                 {
                     // An empty field, such as one left between two commas, is read as 0 instead of
                     // making int.Parse throw.
-                    if (REKIRik[j] == "")
+                    if (VALUES[j] == "")
                     {
-                        REKIRik[j] = "0";
+                        VALUES[j] = "0";
                     }
-                    SD.EsaList_GL[j] = int.Parse(REKIRik[j]);
+                    SD.EsaList_GL[j] = int.Parse(VALUES[j]);
                 }
             }
         }
 
         //セーブデータ取得
         buff = PlayerPrefs.GetString("CN_GL");
-        REKIRik = buff.Split(',');
+        VALUES = buff.Split(',');
       
-        if (REKIRik.Length > 1)
+        if (VALUES.Length > 1)
         {
             for (int j = 0; j < SD.CharCounter_GL; j++)
             {
-                if (REKIRik.Length > j)
+                if (VALUES.Length > j)
                 {
-                    if (REKIRik[j] == "")
+                    if (VALUES[j] == "")
                     {
-                        REKIRik[j] = "0";
+                        VALUES[j] = "0";
                     }
-                    SD.CN_GL[j] = int.Parse(REKIRik[j]);
+                    SD.CN_GL[j] = int.Parse(VALUES[j]);
                 }
             }
         }
         buff = PlayerPrefs.GetString("CR_GL");
-        REKIRik = buff.Split(',');
+        VALUES = buff.Split(',');
 
-        if (REKIRik.Length > 1)
+        if (VALUES.Length > 1)
         {
             for (int j = 0; j < SD.CharCounter_GL; j++)
             {
-                if (REKIRik.Length > j)
+                if (VALUES.Length > j)
                 {
-                    if (REKIRik[j] == "")
+                    if (VALUES[j] == "")
                     {
-                        REKIRik[j] = "0";
+                        VALUES[j] = "0";
                     }
-                    SD.CR_GL[j] = int.Parse(REKIRik[j]);
+                    SD.CR_GL[j] = int.Parse(VALUES[j]);
                 }
             }
         }
         buff = PlayerPrefs.GetString("CL_GL");
-        REKIRik = buff.Split(',');
+        VALUES = buff.Split(',');
    
-        if (REKIRik.Length > 1)
+        if (VALUES.Length > 1)
         {
             for (int j = 0; j < SD.CharCounter_GL; j++)
             {
-                if (REKIRik.Length > j)
+                if (VALUES.Length > j)
                 {
-                    if (REKIRik[j] == "")
+                    if (VALUES[j] == "")
                     {
-                        REKIRik[j] = "0";
+                        VALUES[j] = "0";
                     }
-                    SD.CL_GL[j] = int.Parse(REKIRik[j]);
+                    SD.CL_GL[j] = int.Parse(VALUES[j]);
                 }
             }
         }
@@ -624,24 +624,24 @@ public static class SD
         // ITEM_KEY is taken as stored. A missing key gives an empty string.
         ITEM_KEY = buff;
         buff = PlayerPrefs.GetString("ESA_LV_LIST");
-        REKIRik = buff.Split(',');
+        VALUES = buff.Split(',');
         // The level lists need at least four saved entries. Only indexes 0 to 3 are restored, and
         // the in-memory lists must have at least four slots.
-        if (REKIRik.Length > 3)
+        if (VALUES.Length > 3)
         {
-            ESA_LV_LIST_GL[0] = int.Parse(REKIRik[0]);
-            ESA_LV_LIST_GL[1] = int.Parse(REKIRik[1]);
-            ESA_LV_LIST_GL[2] = int.Parse(REKIRik[2]);
-            ESA_LV_LIST_GL[3] = int.Parse(REKIRik[3]);
+            ESA_LV_LIST_GL[0] = int.Parse(VALUES[0]);
+            ESA_LV_LIST_GL[1] = int.Parse(VALUES[1]);
+            ESA_LV_LIST_GL[2] = int.Parse(VALUES[2]);
+            ESA_LV_LIST_GL[3] = int.Parse(VALUES[3]);
         }
         buff = PlayerPrefs.GetString("AREA_LV_LIST");
-        REKIRik = buff.Split(',');
-        if (REKIRik.Length > 3)
+        VALUES = buff.Split(',');
+        if (VALUES.Length > 3)
         {
-            AREA_LV_LIST_GL[0] = int.Parse(REKIRik[0]);
-            AREA_LV_LIST_GL[1] = int.Parse(REKIRik[1]);
-            AREA_LV_LIST_GL[2] = int.Parse(REKIRik[2]);
-            AREA_LV_LIST_GL[3] = int.Parse(REKIRik[3]);
+            AREA_LV_LIST_GL[0] = int.Parse(VALUES[0]);
+            AREA_LV_LIST_GL[1] = int.Parse(VALUES[1]);
+            AREA_LV_LIST_GL[2] = int.Parse(VALUES[2]);
+            AREA_LV_LIST_GL[3] = int.Parse(VALUES[3]);
         }
     }
 

@@ -420,40 +420,40 @@ public class TITLE_SCRIPT : MonoBehaviour {
         }
 
 //PointListデータ生成
-        int huhuhuCount = 0;
+        int areaIndex = 0;
         string WorkPosSTR = string.Empty;
         int listIndex = 1;
 
 //leftField用のポイントリスト用意
         WorkPosSTR = "Field1/Point/P";
         SD.PointList1_GL = new List<POINT_CLASS>();
-        SD.PointList1_GL.Add(new POINT_CLASS( huhuhuCount, 0, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList1_GL.Add(new POINT_CLASS( areaIndex, 0, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList1_GL.Add(new POINT_CLASS( huhuhuCount, 1, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList1_GL.Add(new POINT_CLASS( areaIndex, 1, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList1_GL.Add(new POINT_CLASS( huhuhuCount, 2, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList1_GL.Add(new POINT_CLASS( areaIndex, 2, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList1_GL.Add(new POINT_CLASS( huhuhuCount, 3, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList1_GL.Add(new POINT_CLASS( areaIndex, 3, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList1_GL.Add(new POINT_CLASS( huhuhuCount, 4, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList1_GL.Add(new POINT_CLASS( areaIndex, 4, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
 
         listIndex = 1;
         // The first argument tells the two point lists apart: 0 for Field1 and 1 for Field2.
-        huhuhuCount++;
+        areaIndex++;
 
 //rightField用のポイントリスト用意
         WorkPosSTR = "Field2/Point/P";
         SD.PointList2_GL = new List<POINT_CLASS>();
-        SD.PointList2_GL.Add(new POINT_CLASS( huhuhuCount, 0, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList2_GL.Add(new POINT_CLASS( areaIndex, 0, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList2_GL.Add(new POINT_CLASS( huhuhuCount, 1, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList2_GL.Add(new POINT_CLASS( areaIndex, 1, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList2_GL.Add(new POINT_CLASS( huhuhuCount, 2, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList2_GL.Add(new POINT_CLASS( areaIndex, 2, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList2_GL.Add(new POINT_CLASS( huhuhuCount, 3, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList2_GL.Add(new POINT_CLASS( areaIndex, 3, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
-        SD.PointList2_GL.Add(new POINT_CLASS( huhuhuCount, 4, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
+        SD.PointList2_GL.Add(new POINT_CLASS( areaIndex, 4, GameObject.Find(WorkPosSTR + listIndex).transform.position.x, GameObject.Find(WorkPosSTR + listIndex).transform.position.y, 0, 0, 0, 9999999, -1));
         listIndex++;
 
 //エリアキャッシュを場所情報管理クラスに教える
